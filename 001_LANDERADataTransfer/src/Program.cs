@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+using LANDERA.DataTransfer.Forms;
+
+namespace LANDERA.DataTransfer
+{
+    static class Program
+    {
+        /// <summary>
+        /// Der Haupteinstiegspunkt für die Anwendung.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+}
