@@ -602,7 +602,16 @@ namespace LANDERA.DataTransfer.Forms
         private void llbl_Webshop_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // Opens the shop's login page under the configured address.
-            System.Diagnostics.Process.Start(ConnectionConfiguration.ConnectionUri.ToString()+"/customer/account/login");
+            string s_Url = ConnectionConfiguration.ConnectionUri.ToString()+"/customer/account/login";
+            try
+            {
+                System.Diagnostics.Process.Start(s_Url);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                // Mono 6.8 reicht URLs nicht an den Browser weiter (mono/mono#19836), dann direkt an xdg-open.
+                System.Diagnostics.Process.Start("xdg-open", s_Url);
+            }
         }
 
         private void Form1_KeyDown(object sender, KeyEventArgs e)
