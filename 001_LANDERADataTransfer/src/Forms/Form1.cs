@@ -650,7 +650,8 @@ namespace LANDERA.DataTransfer.Forms
                     string item_id = dg_Data.Rows[row.Index].Cells[2].Value.ToString();
 
                     _TransferData.removeBarcode(item_id);
-                    dg_Data.Rows.RemoveAt(row.Index);
+                    // Über die gebundene Zeile löschen: Monos Rows.RemoveAt lässt sie in der DataTable stehen.
+                    ((DataRowView)row.DataBoundItem).Delete();
                 }
             }
         }
