@@ -88,8 +88,7 @@ namespace ShopServer
             else
             {
                 status = 404;
-                contentType = "text/plain";
-                body = "Not found";
+                body = JsonConvert.SerializeObject(new { success = false, message = "Not found." });
             }
 
             byte[] bytes = Encoding.UTF8.GetBytes(body);
