@@ -109,24 +109,16 @@ namespace ShopServer
             string customerNo = (string)data["customer-info"]["customer-no"];
             var orders = data["barcodes-orders"].Values<string>().ToList();
             var returns = data["barcodes-returns"].Values<string>().ToList();
-            Add(_carts, customerNo, orders);
-            Add(_returns, customerNo, returns);
-
-            Console.WriteLine("Cart of customer " + customerNo + " (signature " + (string)data["customer-info"]["signature"] + "):");
-            foreach (var item in _carts[customerNo])
-            {
-                Console.WriteLine("  " + item.Value + " x " + item.Key);
-            }
-            Console.WriteLine("Returns of customer " + customerNo + ":");
-            foreach (var item in _returns[customerNo])
-            {
-                Console.WriteLine("  " + item.Value + " x " + item.Key);
-            }
+            Add(_carts, customerNo, orders, "Cart of customer " + customerNo + " (signature " + (string)data["customer-info"]["signature"] + "):");
+            Add(_returns, customerNo, returns, "Returns of customer " + customerNo + ":");
 
             return new { success = true, message = orders.Count + " items added to the cart, " + returns.Count + " returns recorded." };
         }
 
-        private static void Add(Dictionary<string, Dictionary<string, int>> lists, string customerNo, List<string> barcodes)
+        /// <summary>
+        /// Zählt die Barcodes zur Liste des Kunden und gibt die Liste aus
+        /// </summary>
+        private static void Add(Dictionary<string, Dictionary<string, int>> lists, string customerNo, List<string> barcodes, string title)
         {
             if (!lists.ContainsKey(customerNo))
             {
@@ -137,6 +129,12 @@ namespace ShopServer
                 int count;
                 lists[customerNo].TryGetValue(barcode, out count);
                 lists[customerNo][barcode] = count + 1;
+            }
+
+            Console.WriteLine(title);
+            foreach (var item in lists[customerNo])
+            {
+                Console.WriteLine("  " + item.Value + " x " + item.Key);
             }
         }
     }
