@@ -301,7 +301,6 @@ namespace LANDERA.DataTransfer.Forms
             dataGridViewCellStyle4.BackColor = System.Drawing.Color.White;
             dataGridViewCellStyle4.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F);
             dataGridViewCellStyle4.ForeColor = System.Drawing.Color.Black;
-            dataGridViewCellStyle4.Padding = new System.Windows.Forms.Padding(5);
             dataGridViewCellStyle4.SelectionBackColor = System.Drawing.Color.FromArgb(240, 240, 240);
             dataGridViewCellStyle4.SelectionForeColor = System.Drawing.Color.Black;
             this.dc_amount.DefaultCellStyle = dataGridViewCellStyle4;
@@ -318,7 +317,6 @@ namespace LANDERA.DataTransfer.Forms
             dataGridViewCellStyle5.BackColor = System.Drawing.Color.White;
             dataGridViewCellStyle5.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F);
             dataGridViewCellStyle5.ForeColor = System.Drawing.Color.Black;
-            dataGridViewCellStyle5.Padding = new System.Windows.Forms.Padding(5);
             dataGridViewCellStyle5.SelectionBackColor = System.Drawing.Color.FromArgb(240, 240, 240);
             dataGridViewCellStyle5.SelectionForeColor = System.Drawing.Color.Black;
             this.dc_itemno.DefaultCellStyle = dataGridViewCellStyle5;
@@ -335,7 +333,6 @@ namespace LANDERA.DataTransfer.Forms
             dataGridViewCellStyle6.BackColor = System.Drawing.Color.White;
             dataGridViewCellStyle6.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F);
             dataGridViewCellStyle6.ForeColor = System.Drawing.Color.Black;
-            dataGridViewCellStyle6.Padding = new System.Windows.Forms.Padding(5);
             dataGridViewCellStyle6.SelectionBackColor = System.Drawing.Color.FromArgb(240, 240, 240);
             dataGridViewCellStyle6.SelectionForeColor = System.Drawing.Color.Black;
             dataGridViewCellStyle6.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
