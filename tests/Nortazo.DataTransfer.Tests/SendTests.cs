@@ -66,6 +66,21 @@ namespace Nortazo.DataTransfer.Tests
         }
 
         [Fact]
+        public void Anmeldung_geht_nicht_unverschluesselt_an_einen_anderen_Rechner()
+        {
+            // Derselbe Shop, aber unter dem Rechnernamen statt localhost angesprochen
+            string url = ShopStarten("kunde@example.com", "geheim").Replace("localhost", Dns.GetHostName());
+            Konfiguration(url: url);
+            Scanner("+J014123456");
+            var form = Anmelden("kunde@example.com", "geheim");
+
+            Assert.Contains(url + "/", Assert.Single(Senden(form)));
+
+            Assert.Equal("Transfer failed", Status(form));
+            Assert.Empty((Dictionary<string, Dictionary<string, int>>)Feld(Shop, "_carts"));
+        }
+
+        [Fact]
         public void Senden_ohne_Passwort_oder_mit_Ruecksendung_ohne_Signatur_wird_abgewiesen()
         {
             Konfiguration(signature: null);
@@ -149,16 +164,16 @@ namespace Nortazo.DataTransfer.Tests
         public void TransferData_liest_Mengen_Kundennummer_und_blanke_Artikelnummern()
         {
             var daten = new TransferData("kunde@example.com", "geheim", "100200", "MM",
-                "AK4711|+J014123456|ZE3|+J014654321|123|+R014111111|ZE2");
+                "AK4711|+J014123456|ZE3|+J014654321|123|123456789012|+R014111111|ZE2");
 
             Assert.Equal("4711", daten.customer_info.customer_no);
-            Assert.Equal(new[] { "+J014123456", "+J014123456", "+J014123456", "+J014654321", "+J014123" }, daten.barcodes_orders);
+            Assert.Equal(new[] { "+J014123456", "+J014123456", "+J014123456", "+J014654321", "+J014123", "+J014123456789012" }, daten.barcodes_orders);
             Assert.Equal(new[] { "+R014111111", "+R014111111" }, daten.barcodes_returns);
 
             daten.removeBarcode("+J014123456");
             daten.removeBarcode("+R014111111");
 
-            Assert.Equal(new[] { "+J014654321", "+J014123" }, daten.barcodes_orders);
+            Assert.Equal(new[] { "+J014654321", "+J014123", "+J014123456789012" }, daten.barcodes_orders);
             Assert.Empty(daten.barcodes_returns);
         }
     }

@@ -67,7 +67,7 @@ namespace Nortazo.DataTransfer.Tests
             int port = ((IPEndPoint)socket.LocalEndpoint).Port;
             socket.Stop();
             _shop = new HttpListener();
-            _shop.Prefixes.Add("http://localhost:" + port + "/");
+            _shop.Prefixes.Add("http://*:" + port + "/");
             _shop.Start();
             Shop = new ShopServer.Program(email, password);
             new Thread(() => Shop.Serve(_shop)) { IsBackground = true }.Start();

@@ -79,6 +79,13 @@ namespace LANDERA.DataTransfer.Datentransfer
         {
             ServicePointManager.Expect100Continue = false;
 
+            // Die Anmeldung nie unverschlüsselt über das Netz schicken: http nur zum eigenen Rechner,
+            // sonst gleich https statt erst nach der Weiterleitung des Shops
+            if (this.Uri.Scheme == Uri.UriSchemeHttp && !this.Uri.IsLoopback)
+            {
+                this.Uri = new UriBuilder(this.Uri) { Scheme = Uri.UriSchemeHttps, Port = -1 }.Uri;
+            }
+
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(this.Uri + "/hotRestApi/barcodes/updateCart");
             req.Method = "POST";
             HttpWebResponse resp = null;
@@ -123,7 +130,14 @@ namespace LANDERA.DataTransfer.Datentransfer
             {
                 if (e.Response != null)
                 {
-                    t = this.ReceiveResponse(e.Response);
+                    try
+                    {
+                        t = this.ReceiveResponse(e.Response);
+                    }
+                    catch (JsonException)
+                    {
+                        //Fehlerseite ohne JSON (z.B. HTML): gemeldet wird die WebException
+                    }
                 }
                 throw;
             }
@@ -266,8 +280,8 @@ namespace LANDERA.DataTransfer.Datentransfer
                 var currentItem = barcodeDatArray[i];
                 
                 //falls Artikelnummer ohne +J014 gelesen wurde -> ergänzen!
-                int dummy;
-                if (int.TryParse(currentItem, out dummy))
+                long dummy;
+                if (long.TryParse(currentItem, out dummy))
                 {
                     currentItem = "+J014" + currentItem;
                 }
