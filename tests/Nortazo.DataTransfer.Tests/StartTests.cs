@@ -26,6 +26,7 @@ namespace Nortazo.DataTransfer.Tests
         [InlineData(null, "mb_ConfigDoesNotExist")]
         [InlineData("<Config><ConnectionUri>", "mb_ConfigfileContainsInvalidXml")]
         [InlineData("<Config><User>kunde</User></Config>", "mb_ConfigDoesNotContainUrl")]
+        [InlineData("<Config xsi:nil=\"true\" xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" />", "mb_ConfigDoesNotContainUrl")]
         public void Fehlerhafte_Konfiguration_nennt_ihren_Text(string inhalt, string textSchluessel)
         {
             if (inhalt != null)

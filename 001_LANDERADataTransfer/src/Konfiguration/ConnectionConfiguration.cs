@@ -131,12 +131,9 @@ namespace LANDERA.DataTransfer.Konfiguration
                 fs.Close();
             }
 
-            if (result != null)
+            if (result == null || result.ConnectionUri == null || string.IsNullOrEmpty(result.ConnectionUri.ToString()))
             {
-                if (result.ConnectionUri == null || string.IsNullOrEmpty(result.ConnectionUri.ToString()))
-                {
-                    throw new InvalidConfigFileException("mb_ConfigDoesNotContainUrl");
-                }
+                throw new InvalidConfigFileException("mb_ConfigDoesNotContainUrl");
             }
 
             return result;
