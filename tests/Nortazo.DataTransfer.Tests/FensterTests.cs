@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -45,6 +46,18 @@ namespace Nortazo.DataTransfer.Tests
             }
 
             Assert.True(Warten(() => Wartet(form)));
+        }
+
+        [Fact]
+        public void Fehler_beim_Lesen_des_Scanners_gibt_Senden_nicht_frei()
+        {
+            Konfiguration();
+            // Die Datei existiert, ihr Lesen scheitert aber mit einer IOException.
+            Environment.SetEnvironmentVariable("CSP2_DEVICE", "/proc/self/mem");
+
+            var form = Starten();
+
+            Assert.True(Wartet(form));
         }
 
         [Fact]

@@ -337,12 +337,14 @@ namespace LANDERA.DataTransfer.Forms
                 catch (OutOfMemoryException)
                 {
                     MessageBox.Show(CurrentLanguage.GetControlText("mb_OutOfMemory"), "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    SetMaskStateWait();
                 }
                 catch (Exception ex)
                 {
-                    // Other failures are only written to debug output, and the grid keeps its
-                    // previous content.
+                    // Other failures are written to debug output. Without readable scans the mask
+                    // goes back to waiting, so nothing old or empty can be sent.
                     Debug.WriteLine(ex.Message);
+                    SetMaskStateWait();
                 }
             }
             
