@@ -15,7 +15,7 @@ namespace LANDERA.DataTransfer.Konfiguration
         /// <summary>
         /// Erzeugt eine neue Exception und legt die Textausgabe fest.
         /// </summary>
-        public InvalidConfigFileException( string message )
+        public InvalidConfigFileException( string message ) : base( message )
         {
             Message = message;
         }

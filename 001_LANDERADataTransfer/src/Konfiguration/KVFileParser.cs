@@ -36,6 +36,7 @@ namespace LANDERA.DataTransfer.Konfiguration
             {
                 string line = "";
                 bool first = true;
+                string lastKey = null;
                 while ((line = sr.ReadLine()) != null)
                 {
                     //Zeilen beginnen mit '#' sind kommentare...
@@ -54,7 +55,7 @@ namespace LANDERA.DataTransfer.Konfiguration
                             throw new InvalidConfigFileException(path);
                         }
                         //sonst kann der Wert aus der vorigen Zeile um die aktuelle erweitert werden...
-                        string key = result.Last().Key;
+                        string key = lastKey;
                         string value = result[key];
                         result.Remove(key);
                         result.Add(key, value + Environment.NewLine + parts[0]);
@@ -69,6 +70,7 @@ namespace LANDERA.DataTransfer.Konfiguration
                         result.Remove(parts[0]);
                     }
                     result.Add(parts[0], parts[1]);
+                    lastKey = parts[0];
 
                     first = false;
                 }
