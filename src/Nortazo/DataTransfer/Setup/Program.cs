@@ -9,10 +9,10 @@ namespace Nortazo.DataTransfer.Setup
         {
             // The flag picks the NET35 builds only when the running CLR version is 3.6 or lower;
             // any later runtime, such as 4.0.30319, takes the NET4 builds.
-            bool is32Bit = true;
+            bool isNet35 = true;
             if (Environment.Version > new Version(3, 6))
             {
-                is32Bit = false;
+                isNet35 = false;
             }
 
             Console.WriteLine("Start setup");
@@ -28,11 +28,11 @@ namespace Nortazo.DataTransfer.Setup
 
             // Each folder is created before the files written into it, because WriteAllBytes does
             // not create missing directories.
-            string languath_path = IO.Path.Combine(APP_PATH, "Language");
-            if(!IO.Directory.Exists(languath_path))
+            string language_path = IO.Path.Combine(APP_PATH, "Language");
+            if(!IO.Directory.Exists(language_path))
             {
-                IO.Directory.CreateDirectory(languath_path);
-                Console.WriteLine("Create Directory " + languath_path);
+                IO.Directory.CreateDirectory(language_path);
+                Console.WriteLine("Create Directory " + language_path);
             }
 
             string drivers_path = IO.Path.Combine(APP_PATH, "USB Driver");
@@ -80,20 +80,20 @@ namespace Nortazo.DataTransfer.Setup
             IO.File.WriteAllBytes(IO.Path.Combine(drivers_x32_path, "optousb32.exe"), Properties.Resources.NET35_optousb32);
 
             //install de-DE.lang
-            Console.WriteLine("Install File: " + IO.Path.Combine(languath_path, "de-DE.lang"));
-            IO.File.WriteAllBytes(IO.Path.Combine(languath_path, "de-DE.lang"), Properties.Resources.de_DE);
+            Console.WriteLine("Install File: " + IO.Path.Combine(language_path, "de-DE.lang"));
+            IO.File.WriteAllBytes(IO.Path.Combine(language_path, "de-DE.lang"), Properties.Resources.de_DE);
 
             //install de-DE.products
-            Console.WriteLine("Install File: " + IO.Path.Combine(languath_path, "de-DE.products"));
-            IO.File.WriteAllBytes(IO.Path.Combine(languath_path, "de-DE.products"), Properties.Resources.de_DE1);
+            Console.WriteLine("Install File: " + IO.Path.Combine(language_path, "de-DE.products"));
+            IO.File.WriteAllBytes(IO.Path.Combine(language_path, "de-DE.products"), Properties.Resources.de_DE1);
 
             //install en.lang
-            Console.WriteLine("Install File: " + IO.Path.Combine(languath_path, "en.lang"));
-            IO.File.WriteAllBytes(IO.Path.Combine(languath_path, "en.lang"), Properties.Resources.en);
+            Console.WriteLine("Install File: " + IO.Path.Combine(language_path, "en.lang"));
+            IO.File.WriteAllBytes(IO.Path.Combine(language_path, "en.lang"), Properties.Resources.en);
 
             //install en.products
-            Console.WriteLine("Install File: " + IO.Path.Combine(languath_path, "en.products"));
-            IO.File.WriteAllBytes(IO.Path.Combine(languath_path, "en.products"), Properties.Resources.en1);
+            Console.WriteLine("Install File: " + IO.Path.Combine(language_path, "en.products"));
+            IO.File.WriteAllBytes(IO.Path.Combine(language_path, "en.products"), Properties.Resources.en1);
 
             //install Anwendungsdokumentation_Nortazo_DataTransfer.pdf
             Console.WriteLine("Install File: " + IO.Path.Combine(APP_PATH, "Anwendungsdokumentation_Nortazo_DataTransfer.pdf"));
@@ -117,7 +117,7 @@ namespace Nortazo.DataTransfer.Setup
 
             // Both branches must write the same three file names, because the shortcut and the
             // other files do not depend on which build was chosen.
-            if (is32Bit)
+            if (isNet35)
             {
                 //install Nortazo DataTransfer.exe
                 Console.WriteLine("Install File: " + IO.Path.Combine(APP_PATH, "Nortazo DataTransfer.exe"));
