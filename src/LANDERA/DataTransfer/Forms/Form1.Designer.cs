@@ -103,7 +103,7 @@ namespace LANDERA.DataTransfer.Forms
             this.mi_Info.Name = "mi_Info";
             this.mi_Info.Size = new System.Drawing.Size(95, 22);
             this.mi_Info.Text = "Info";
-            this.mi_Info.Click += new System.EventHandler(this.infoToolStripMenuItem1_Click);
+            this.mi_Info.Click += new System.EventHandler(this.mi_Info_Click);
             // 
             // pnl_Header
             // 

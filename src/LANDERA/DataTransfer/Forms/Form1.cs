@@ -92,8 +92,7 @@ namespace LANDERA.DataTransfer.Forms
         {
             foreach (Control _Ctrl in this.Controls)
             {
-                Type _CtrlType = _Ctrl.GetType();
-                if (_CtrlType == typeof(MenuStrip))
+                if (_Ctrl.GetType() == typeof(MenuStrip))
                 {
                     SetMenuStripTexts((MenuStrip)_Ctrl, lang_NewLanguage);
                 }
@@ -244,9 +243,9 @@ namespace LANDERA.DataTransfer.Forms
                 }
                 catch (InvalidConfigFileException ex)
                 {
-                    string _LangToLoad = CurrentLanguage.GetControlText("mb_InvalidLanguageFile");
-                    _LangToLoad = string.Format(_LangToLoad, ex.Message);
-                    MessageBox.Show(_LangToLoad, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    string s_Message = CurrentLanguage.GetControlText("mb_InvalidLanguageFile");
+                    s_Message = string.Format(s_Message, ex.Message);
+                    MessageBox.Show(s_Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
 
@@ -427,8 +426,8 @@ namespace LANDERA.DataTransfer.Forms
         }
         #endregion
 
-        #region infoToolStripMenuItem1_Click
-        private void infoToolStripMenuItem1_Click(object sender, EventArgs e)
+        #region mi_Info_Click
+        private void mi_Info_Click(object sender, EventArgs e)
         {
             Information _Information = new Information();
             _Information.ShowDialog();
