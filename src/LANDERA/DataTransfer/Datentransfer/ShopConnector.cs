@@ -53,7 +53,7 @@ namespace LANDERA.DataTransfer.Datentransfer
         /// <summary>
         /// Die auszutauschenden Daten
         /// </summary>
-        private TransferData TData;
+        private TransferData Data;
 
         /// <summary>
         /// Konstruktor
@@ -63,7 +63,7 @@ namespace LANDERA.DataTransfer.Datentransfer
         public ShopConnector(Uri url, TransferData data)
         {
             Uri = url;
-            TData = data;
+            Data = data;
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace LANDERA.DataTransfer.Datentransfer
             req.Method = "POST";
             HttpWebResponse resp = null;
 
-            string argument = "data=" + HttpUtility.UrlEncode(JsonConvert.SerializeObject(TData));
+            string argument = "data=" + HttpUtility.UrlEncode(JsonConvert.SerializeObject(Data));
 
             req.ContentType = "application/x-www-form-urlencoded; charset=UTF-8";
             req.ContentLength = Encoding.UTF8.GetByteCount(argument);
@@ -105,7 +105,7 @@ namespace LANDERA.DataTransfer.Datentransfer
             postStream.Flush();
             postStream.Close();
 
-            ShopResponse t = null;
+            ShopResponse shopResponse = null;
 
             try
             {
@@ -123,7 +123,7 @@ namespace LANDERA.DataTransfer.Datentransfer
                 }
                 else
                 {
-                    t = this.ReceiveResponse(resp);
+                    shopResponse = this.ReceiveResponse(resp);
                 }
             }
             catch (WebException e)
@@ -132,7 +132,7 @@ namespace LANDERA.DataTransfer.Datentransfer
                 {
                     try
                     {
-                        t = this.ReceiveResponse(e.Response);
+                        shopResponse = this.ReceiveResponse(e.Response);
                     }
                     catch (JsonException)
                     {
@@ -149,7 +149,7 @@ namespace LANDERA.DataTransfer.Datentransfer
                 throw new WebException(resp.StatusCode.ToString());
             }
 
-            return t;
+            return shopResponse;
         }
 
         /// <summary>
@@ -159,7 +159,6 @@ namespace LANDERA.DataTransfer.Datentransfer
         /// <returns>Den beinhaltenden ShopResponse</returns>
         private ShopResponse ReceiveResponse(WebResponse response)
         {
-            ShopResponse sResponse = null;
             using (StreamReader sr = new StreamReader(response.GetResponseStream()))
             {
                 string result = sr.ReadToEnd();
@@ -184,10 +183,8 @@ namespace LANDERA.DataTransfer.Datentransfer
                     }
                 }
 
-                sResponse = (ShopResponse)JsonConvert.DeserializeObject(result, typeof(ShopResponse));
+                return JsonConvert.DeserializeObject<ShopResponse>(result);
             }
-            
-            return sResponse;
         }
 
         #region Dispose
@@ -197,7 +194,7 @@ namespace LANDERA.DataTransfer.Datentransfer
         public void Dispose()
         {
             this.Uri = null;
-            this.TData = null;
+            this.Data = null;
         }
         #endregion
     }
@@ -255,22 +252,21 @@ namespace LANDERA.DataTransfer.Datentransfer
         /// <param name="email">Der Benutzername</param>
         /// <param name="password">Das Passwort</param>
         /// <param name="custNo">Die Debitorennummer</param>
-        /// <param name="signatur">Die Signatur des scannenden Mitarbeiters</param>
+        /// <param name="signature">Die Signatur des scannenden Mitarbeiters</param>
         /// <param name="barcodes">Die eingelesenen rohen Barcodes. Für Bestellungen:
         /// +J014|YYYYYYYYYYYY|YYYYYYYYYYYY|YYYYYYYYYYYY|YYYYYYYYYYYY|...|+J014|YYYYYYYYYYYY
         /// Für Rücksendungen:
         /// +R014|YYYYYYYYYYYY|YYYYYYYYYYYY|YYYYYYYYYYYY|YYYYYYYYYYYY|...|+R014|YYYYYYYYYYYY
         /// </param>
-        public TransferData(string email, string password, string custNo, string signatur, string barcodes)
+        public TransferData(string email, string password, string custNo, string signature, string barcodes)
         {
             login = new Login(email, password);
 
             string debitorNumber = custNo;
-            string signature = signatur;
             string[] barcodeDatArray = barcodes.Split(new char[] { '|' });
 
             string amount = "";
-            var currentCodes = "";
+            var currentCode = "";
 
             barcodes_orders = new System.Collections.Generic.List<string>();
             barcodes_returns = new System.Collections.Generic.List<string>();
@@ -302,29 +298,29 @@ namespace LANDERA.DataTransfer.Datentransfer
                     {
                         if (!string.IsNullOrEmpty(amount))
                         {
-                            int tmp = 0;
-                            if (int.TryParse(amount, out tmp))
+                            int count = 0;
+                            if (int.TryParse(amount, out count))
                             {
-                                for (int a = 1; a < tmp; a++)
+                                for (int a = 1; a < count; a++)
                                 {
-                                    if (currentCodes == "")
+                                    if (currentCode == "")
                                     {
                                         break;
                                     }
-                                    if (currentCodes.StartsWith("+J014", true, System.Globalization.CultureInfo.InvariantCulture))
+                                    if (currentCode.StartsWith("+J014", true, System.Globalization.CultureInfo.InvariantCulture))
                                     {
-                                        this.barcodes_orders.Add(currentCodes);
+                                        this.barcodes_orders.Add(currentCode);
                                     }
-                                    else if (currentCodes.StartsWith("+R014", true, System.Globalization.CultureInfo.InvariantCulture))
+                                    else if (currentCode.StartsWith("+R014", true, System.Globalization.CultureInfo.InvariantCulture))
                                     {
-                                        this.barcodes_returns.Add(currentCodes);
+                                        this.barcodes_returns.Add(currentCode);
                                     }
                                 }
                                 amount = "";
                             }
                         }
-                        currentCodes = currentItem;
-                        this.barcodes_orders.Add(currentCodes);
+                        currentCode = currentItem;
+                        this.barcodes_orders.Add(currentCode);
                     }
 
 
@@ -333,29 +329,29 @@ namespace LANDERA.DataTransfer.Datentransfer
                         //Rücksendung...
                         if (!string.IsNullOrEmpty(amount))
                         {
-                            int tmp = 0;
-                            if (int.TryParse(amount, out tmp))
+                            int count = 0;
+                            if (int.TryParse(amount, out count))
                             {
-                                for (int a = 1; a < tmp; a++)
+                                for (int a = 1; a < count; a++)
                                 {
-                                    if (currentCodes == "")
+                                    if (currentCode == "")
                                     {
                                         break;
                                     }
-                                    if (currentCodes.StartsWith("+J014", true, System.Globalization.CultureInfo.InvariantCulture))
+                                    if (currentCode.StartsWith("+J014", true, System.Globalization.CultureInfo.InvariantCulture))
                                     {
-                                        this.barcodes_orders.Add(currentCodes);
+                                        this.barcodes_orders.Add(currentCode);
                                     }
-                                    else if (currentCodes.StartsWith("+R014", true, System.Globalization.CultureInfo.InvariantCulture))
+                                    else if (currentCode.StartsWith("+R014", true, System.Globalization.CultureInfo.InvariantCulture))
                                     {
-                                        this.barcodes_returns.Add(currentCodes);
+                                        this.barcodes_returns.Add(currentCode);
                                     }
                                 }
                                 amount = "";
                             }
                         }
-                        currentCodes = currentItem;
-                        this.barcodes_returns.Add(currentCodes);
+                        currentCode = currentItem;
+                        this.barcodes_returns.Add(currentCode);
                     }
                 }
             }
@@ -363,18 +359,18 @@ namespace LANDERA.DataTransfer.Datentransfer
             //zuletzt eingelesenes Produkt noch auswerten...
             if (!string.IsNullOrEmpty(amount))
             {
-                int tmp = 0;
-                if (int.TryParse(amount, out tmp))
+                int count = 0;
+                if (int.TryParse(amount, out count))
                 {
-                    for (int a = 1; a < tmp; a++)
+                    for (int a = 1; a < count; a++)
                     {
-                        if (currentCodes.StartsWith("+R014", true, System.Globalization.CultureInfo.InvariantCulture))
+                        if (currentCode.StartsWith("+R014", true, System.Globalization.CultureInfo.InvariantCulture))
                         {
-                            this.barcodes_returns.Add(currentCodes);
+                            this.barcodes_returns.Add(currentCode);
                         }
-                        else if (currentCodes.StartsWith("+J014", true, System.Globalization.CultureInfo.InvariantCulture))
+                        else if (currentCode.StartsWith("+J014", true, System.Globalization.CultureInfo.InvariantCulture))
                         {
-                            this.barcodes_orders.Add(currentCodes);
+                            this.barcodes_orders.Add(currentCode);
                         }
                     }
                     amount = "";
