@@ -40,9 +40,7 @@ namespace LANDERA.DataTransfer.Utilities
             cs.Write( clearText , 0 , clearText.Length );
             cs.Close();
 
-            byte[ ] encryptedData = ms.ToArray();
-
-            return encryptedData;
+            return ms.ToArray();
         }
 
         /// <summary>
@@ -77,9 +75,7 @@ namespace LANDERA.DataTransfer.Utilities
             cs.Write( cipherData , 0 , cipherData.Length );
             cs.Close();
 
-            byte[ ] decryptedData = ms.ToArray();
-
-            return decryptedData;
+            return ms.ToArray();
         }
 
         /// <summary>
