@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Text;
 
 namespace LANDERA.DataTransfer.Konfiguration
@@ -35,7 +34,6 @@ namespace LANDERA.DataTransfer.Konfiguration
             using (StreamReader sr = new StreamReader(f.Open(FileMode.Open), Encoding.UTF8))
             {
                 string line = "";
-                bool first = true;
                 string lastKey = null;
                 while ((line = sr.ReadLine()) != null)
                 {
@@ -50,7 +48,7 @@ namespace LANDERA.DataTransfer.Konfiguration
                     if (parts.Length < 2)
                     {
                         //wenn die 1. Zeile kein Schlüssel/Wert Mapping hat, ist die Datei nicht korrekt...
-                        if (first)
+                        if (lastKey == null)
                         {
                             throw new InvalidConfigFileException(path);
                         }
@@ -71,8 +69,6 @@ namespace LANDERA.DataTransfer.Konfiguration
                     }
                     result.Add(parts[0], parts[1]);
                     lastKey = parts[0];
-
-                    first = false;
                 }
             }
 
