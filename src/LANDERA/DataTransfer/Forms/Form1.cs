@@ -362,24 +362,21 @@ namespace LANDERA.DataTransfer.Forms
 
                 ConnectionConfiguration = ConnectionConfiguration.Load();
 
-                if (ConnectionConfiguration != null)
+                tb_User.Text = ConnectionConfiguration.User;
+
+                try
                 {
-                    tb_User.Text = ConnectionConfiguration.User;
-
-                    try
-                    {
-                        // A stored password that cannot be decrypted leaves the field empty, so
-                        // the user must type it again.
-                        tb_Password.Text = Encryption.DecryptString(ConnectionConfiguration.Password);
-                    }
-                    catch
-                    {
-                        tb_Password.Text = "";
-                    }
-
-                    if (String.IsNullOrEmpty(llbl_Webshop.Text))
-                        llbl_Webshop.Text = ConnectionConfiguration.ConnectionUri.ToString();
+                    // A stored password that cannot be decrypted leaves the field empty, so
+                    // the user must type it again.
+                    tb_Password.Text = Encryption.DecryptString(ConnectionConfiguration.Password);
                 }
+                catch
+                {
+                    tb_Password.Text = "";
+                }
+
+                if (String.IsNullOrEmpty(llbl_Webshop.Text))
+                    llbl_Webshop.Text = ConnectionConfiguration.ConnectionUri.ToString();
 
                 // A saved language is used only if a loaded language file has the same culture.
                 // Otherwise the default applies.
